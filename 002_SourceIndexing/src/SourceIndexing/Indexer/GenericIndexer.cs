@@ -8,6 +8,8 @@ using EnvDTE;
 using System.Windows.Forms;
 using EnvDTE80;
 using TalraDex.VSSourceIndexing.Indexer;
+using Process = System.Diagnostics.Process;
+using Debugger = System.Diagnostics.Debugger;
 
 namespace SourceIndexing.Indexer
 {
@@ -96,7 +98,7 @@ namespace SourceIndexing.Indexer
                 {
                     Settings settings = Settings.GetSettings();
 
-                    if (Status != FileStatus.Versioned && settings.UseLocalBackup)
+                    if (Status != FileStatus.CheckedIn && settings.UseLocalBackup)
                     {
                         FileInfo sourceFi = new FileInfo(FilePath);
                         LocalFile localFile = new LocalFile();
@@ -240,8 +242,11 @@ namespace SourceIndexing.Indexer
                 pdbstr.StartInfo.CreateNoWindow = true;
                 pdbstr.Start();
                 pdbstr.WaitForExit();
-                // pdbstr's exit code is not checked, so this message appears even when the write
-                // did not succeed.
+                success = pdbstr.ExitCode == 0;
+            }
+
+            if (success)
+            {
                 Globals.WriteString(string.Format("\"{0}\" successfully indexed!\r\n", pdbFile));
             }
             else

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using EnvDTE;
 using EnvDTE80;
-using VSSourceIndexing;
 
 namespace SourceIndexing.Indexer
 {
@@ -36,6 +35,7 @@ namespace SourceIndexing.Indexer
 
             UseLocalBackup = false;
             BackupLocation = "";
+            SymbolServer = "";
 
             VCSAuthRequired = false;
             VCSPass = "";
@@ -49,6 +49,7 @@ namespace SourceIndexing.Indexer
             if (m_instance == null)
             {
                 m_instance = new Settings();
+                m_solution = Globals.DTE.Solution.FullName;
             }
             else if (Globals.DTE.Solution.FullName != m_solution)
             {

@@ -237,6 +237,7 @@ namespace SourceIndexing.Indexer
             this.btnBrowseSymSrv.TabIndex = 107;
             this.btnBrowseSymSrv.Text = "...";
             this.btnBrowseSymSrv.UseVisualStyleBackColor = true;
+            this.btnBrowseSymSrv.Click += new System.EventHandler(this.btnBrowseSymSrv_Click);
             // 
             // lblSymServer
             // 

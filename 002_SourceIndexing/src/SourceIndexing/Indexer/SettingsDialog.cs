@@ -283,6 +283,15 @@ namespace SourceIndexing.Indexer
             }   
         }
 
+        private void btnBrowseSymSrv_Click(object sender, EventArgs e)
+        {
+            DialogResult result = folderBrowserDialog.ShowDialog();
+            if (result == DialogResult.OK)
+            {
+                txtSymbolServer.Text = folderBrowserDialog.SelectedPath;
+            }
+        }
+
         private void ckbLocalCopy_CheckedChanged(object sender, EventArgs e)
         {
             // This follows the same rule as authentication: the backup path and its browse button

@@ -14,6 +14,7 @@ using System.Reflection;
 using SourceIndexing.Indexer;
 using SourceIndexing.Interface;
 using TalraDex.VSSourceIndexing.Indexer;
+using Globals = SourceIndexing.Indexer.Globals;
 using System.Drawing.Design;
 using System.Resources;
 
@@ -239,10 +240,11 @@ namespace TalraDex.VSSourceIndexing
                 // The product name defaults to the solution file name, e.g. "C:\src\App.sln" gives
                 // "App"; the user may change it in the dialog.
                 dialog.Product_Name = System.IO.Path.GetFileNameWithoutExtension((string)Globals.DTE.Solution.FullName);
-                dialog.ShowDialog();
-                // The result of the dialog is not checked, so the files are stored even if it is
-                // closed without confirming.
-                indexer.StorePDBFiles(settings.SymbolFiles, dialog.Product_Name, dialog.Version, dialog.Comment);
+                // The files are stored only when the user confirms the details.
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    indexer.StorePDBFiles(settings.SymbolFiles, dialog.Product_Name, dialog.Version, dialog.Comment);
+                }
             }
             else
             {
