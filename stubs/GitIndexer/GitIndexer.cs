@@ -28,7 +28,8 @@ namespace GitIndexer
 
         public void IndexFolder(string FolderPath, bool recursive)
         {
-            if (runGit(FolderPath, "rev-parse --show-toplevel") == null)
+            string[] folder = folderInfo(FolderPath);
+            if (folder[1].Length == 0)
             {
                 m_host.OutputInfo(string.Format("\"{0}\" is not a Git working copy", FolderPath));
                 return;
@@ -48,7 +49,7 @@ namespace GitIndexer
                 if (File.Exists(path))
                 {
                     ICommandArgs args = m_host.CreateCommandArgs();
-                    setArgs(FolderPath, file.Key, path, args);
+                    setArgs(args, path, folder, file.Key);
                     m_host.AddFile(path, file.Value, args);
                 }
             }
@@ -56,18 +57,19 @@ namespace GitIndexer
 
         public FileStatus GetFileInfo(string FilePath, ref ICommandArgs Args)
         {
-            string folder = Path.GetDirectoryName(FilePath);
+            string directory = Path.GetDirectoryName(FilePath);
+            string[] folder = folderInfo(directory);
             string name = Path.GetFileName(FilePath);
             FileStatus status;
 
             Args["FilePath"] = FilePath;
-            if (runGit(folder, "rev-parse --show-toplevel") == null ||
-                !listFiles(folder, name).TryGetValue(name, out status))
+            if (folder[1].Length == 0 ||
+                !listFiles(directory, name).TryGetValue(name, out status))
             {
                 // Outside any working copy, or ignored by it
                 return FileStatus.Unversioned;
             }
-            setArgs(folder, name, FilePath, Args);
+            setArgs(Args, FilePath, folder, name);
             return status;
         }
 
@@ -112,13 +114,20 @@ namespace GitIndexer
             }
         }
 
-        private void setArgs(string folder, string relativePath, string fullPath, ICommandArgs args)
+        // What the files of a folder share: the commit, the repository (empty outside a working
+        // copy) and the folder's path in the repository
+        private static string[] folderInfo(string folder)
+        {
+            return new string[] { gitValue(folder, "rev-parse HEAD"), gitValue(folder, "rev-parse --show-toplevel"), gitValue(folder, "rev-parse --show-prefix") };
+        }
+
+        private static void setArgs(ICommandArgs args, string fullPath, string[] folder, string relativePath)
         {
             args["FilePath"] = fullPath;
-            args["Revision"] = gitValue(folder, "rev-parse HEAD");
-            args["Repository"] = gitValue(folder, "rev-parse --show-toplevel");
+            args["Revision"] = folder[0];
+            args["Repository"] = folder[1];
             // The path in the repository is what "git show" needs to find the file in a commit.
-            args["RepoPath"] = gitValue(folder, "rev-parse --show-prefix") + relativePath;
+            args["RepoPath"] = folder[2] + relativePath;
         }
 
         // A value git prints on one line; empty when git fails, e.g. before the first commit.
