@@ -108,20 +108,13 @@ namespace Tests
             workspace.Write("out/Bad.pdb", "not a PDB");
             workspace.Open();
             GenericIndexer indexer = new GenericIndexer(Globals.Plugins[0].CreateInstance());
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
-            try
+            string output = Workspace.Capture(delegate
             {
                 indexer.UpdatePDB(workspace.PathOf("out/Bad.pdb"));
                 indexer.StorePDBFiles(new List<string>(new string[] { workspace.PathOf("out/App.dll") }), "App", "1.0", "say \"hi\" \\");
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
 
-            Assert.Contains(string.Format("Writing PDB \"{0}\" failed", workspace.PathOf("out/Bad.pdb")), output.ToString());
+            Assert.Contains(string.Format("Writing PDB \"{0}\" failed", workspace.PathOf("out/Bad.pdb")), output);
             Assert.Contains("\"App\",\"1.0\",\"say \"hi\" \\\"", File.ReadAllText(workspace.PathOf("symbols/000Admin/history.txt")));
         }
     }

@@ -123,17 +123,29 @@ namespace Tests
                 }
             };
 
-            TextWriter console = Console.Out;
-            StringWriter output = new StringWriter();
-            Console.SetOut(output);
             timer.Start();
             try
             {
-                devenv.Run(commandId);
+                return Capture(delegate { devenv.Run(commandId); });
             }
             finally
             {
                 timer.Dispose();
+            }
+        }
+
+        // What the action writes to the output window, which prints to standard output
+        public static string Capture(Action action)
+        {
+            TextWriter console = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                action();
+            }
+            finally
+            {
                 Console.SetOut(console);
             }
             return output.ToString();
