@@ -76,10 +76,8 @@ namespace DebuggingTools
             {
                 throw new ArgumentException("usage: pdbstr -w -p:<file.pdb> -s:<stream> -i:<file>");
             }
-            using (MetadataReaderProvider provider = openPdb(options["-p"]))
-            {
-                provider.GetMetadataReader();
-            }
+            // Only a PDB gets a stream; openPdb refuses anything else.
+            openPdb(options["-p"]).Dispose();
             File.Copy(options["-i"], string.Format("{0}.{1}", options["-p"], options["-s"]), true);
             return 0;
         }

@@ -117,7 +117,8 @@ namespace Devenv
         // the solution.
         public void Save()
         {
-            if (m_path == null)
+            List<KeyValuePair<string, object>> persisted = Globals.Persisted();
+            if (m_path == null || persisted.Count == 0)
             {
                 return;
             }
@@ -139,29 +140,25 @@ namespace Devenv
                 {
                     if (line.Trim() == "EndGlobal")
                     {
-                        appendGlobals(text);
+                        appendGlobals(text, persisted);
                         hasGlobal = true;
                     }
                     text.AppendLine(line);
                 }
             }
-            if (!hasGlobal && Globals.Persisted().Count > 0)
+            if (!hasGlobal)
             {
                 text.AppendLine("Global");
-                appendGlobals(text);
+                appendGlobals(text, persisted);
                 text.AppendLine("EndGlobal");
             }
             File.WriteAllText(m_path, text.ToString());
         }
 
-        private void appendGlobals(StringBuilder text)
+        private static void appendGlobals(StringBuilder text, List<KeyValuePair<string, object>> persisted)
         {
-            if (Globals.Persisted().Count == 0)
-            {
-                return;
-            }
             text.AppendLine(GlobalsSection);
-            foreach (KeyValuePair<string, object> variable in Globals.Persisted())
+            foreach (KeyValuePair<string, object> variable in persisted)
             {
                 text.AppendLine(string.Format("\t\t{0} = {1}", variable.Key, variable.Value));
             }
@@ -213,6 +210,7 @@ namespace Devenv
     internal class ItemStandIn
     {
         private string m_path;
+        private ItemsStandIn m_items;
 
         public ItemStandIn(string path)
         {
@@ -233,6 +231,11 @@ namespace Devenv
         {
             get
             {
+                // Listed once: the package asks for an item's children twice.
+                if (m_items != null)
+                {
+                    return m_items;
+                }
                 List<object> items = new List<object>();
                 if (Directory.Exists(m_path))
                 {
@@ -250,7 +253,8 @@ namespace Devenv
                         items.Add(StandIn.Wrap(new ItemStandIn(file), typeof(EnvDTE.ProjectItem)));
                     }
                 }
-                return new ItemsStandIn(items);
+                m_items = new ItemsStandIn(items);
+                return m_items;
             }
         }
     }
