@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using SourceIndexing.Indexer;
+using SourceIndexing.Interface;
 using TalraDex.VSSourceIndexing.Indexer;
 using Xunit;
 
@@ -74,6 +75,34 @@ namespace Tests
             Assert.Contains("Error: No PDB files specified for indexing", output);
             Assert.Contains("Error: No symbol server location specified", output);
             Assert.Contains("Indexing failed", output);
+
+            // Nor when it is opened in the IDE after a solution that had them all
+            build().Open();
+            output = Workspace.Run(new Devenv.Devenv(solution), 256, delegate(Form form)
+            {
+                Workspace.Click(form, "btnCancel");
+            });
+            Assert.Contains("Error: No PDB files specified for indexing", output);
+        }
+
+        [Fact]
+        public void FileDirectlyInSolutionParentFolderIsCachedUnderRoot()
+        {
+            Workspace workspace = new Workspace();
+            workspace.Write("Shared.cs", "static class Shared { }\n");
+            workspace.WritePdb("out/App.pdb", "Shared.cs");
+            workspace.Open();
+            GenericIndexer indexer = new GenericIndexer(Globals.Plugins[0].CreateInstance());
+            ICommandArgs args = indexer.CreateCommandArgs();
+            args["FilePath"] = workspace.PathOf("Shared.cs");
+            Workspace.Capture(delegate
+            {
+                indexer.AddFile(workspace.PathOf("Shared.cs"), FileStatus.CheckedIn, args);
+                indexer.IndexWorkingCopy(workspace.PathOf("none"));
+                indexer.UpdatePDB(workspace.PathOf("out/App.pdb"));
+            });
+
+            Assert.Contains(workspace.PathOf("Shared.cs") + "**FALSE*root**", File.ReadAllLines(workspace.PathOf("out/App.pdb.srcsrv")));
         }
 
         [Fact]

@@ -82,9 +82,12 @@ namespace Tests
 
                 Workspace.Find<TextBox>(form, "txtSymbolServer").Text = workspace.PathOf("store") + "//";
                 Workspace.Find<CheckBox>(form, "ckbSrcSrv").Checked = false;
+                Workspace.Find<TextBox>(form, "txtVCSPass").Text = "secret";
                 Workspace.Click(form, "btnOK");
             });
             devenv.Close();
+            // The password is kept out of the solution file, which anyone may read
+            Assert.DoesNotContain("secret", File.ReadAllText(workspace.Solution));
 
             Assert.Equal(@"\\srv\a;\\srv\b;\\srv\c", devenv.Debugger.SymbolPath);
             Assert.Equal("101", devenv.Debugger.SymbolPathState);

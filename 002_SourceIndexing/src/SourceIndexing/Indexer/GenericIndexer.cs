@@ -271,14 +271,22 @@ namespace SourceIndexing.Indexer
             System.IO.Directory.CreateDirectory(new_folder);
 
             // Copy PDB and DLLs to temp folder
-            foreach (string file in files)
+            try
             {
-                if (System.IO.File.Exists(file))
+                foreach (string file in files)
                 {
-                    // Files with the same name overwrite nothing; a second one makes File.Copy
-                    // throw.
-                    System.IO.File.Copy(file, System.IO.Path.Combine(new_folder, System.IO.Path.GetFileName(file)));
+                    if (System.IO.File.Exists(file))
+                    {
+                        // Files with the same name overwrite nothing; a second one makes File.Copy
+                        // throw, and the temp folder is deleted before the error goes on.
+                        System.IO.File.Copy(file, System.IO.Path.Combine(new_folder, System.IO.Path.GetFileName(file)));
+                    }
                 }
+            }
+            catch
+            {
+                System.IO.Directory.Delete(new_folder, true);
+                throw;
             }
 
             // Get symbol server location
@@ -298,14 +306,15 @@ namespace SourceIndexing.Indexer
                 new_folder, escapeArg(symbol_server), escapeArg(ProductName), escapeArg(Version), escapeArg(Comment));
 
             symstore.Start();
+            // Standard output is drained as it comes and standard error read to its end before the
+            // wait, so that neither pipe fills and blocks symstore.
+            symstore.BeginOutputReadLine();
+            string message = symstore.StandardError.ReadToEnd();
             symstore.WaitForExit();
 
-            // Standard error is read only after exit; a large output could fill the pipe before
-            // that.
             if (symstore.ExitCode != 0)
             {
                 Globals.WriteString("Error: Unable to store PDB files\r\n");
-                string message = symstore.StandardError.ReadToEnd();
                 Globals.WriteString(message);
                 Globals.WriteString("\r\n");
             }
@@ -416,7 +425,7 @@ namespace SourceIndexing.Indexer
                     string top = solution.Directory.Parent.FullName;
                     if (fi.FullName.StartsWith(top))
                     {
-                        pair.Value["CachePath"] = fi.DirectoryName.Substring(top.Length + 1);
+                        pair.Value["CachePath"] = fi.DirectoryName.Substring(top.Length).TrimStart(Path.DirectorySeparatorChar);
                     }
                     else
                     {
@@ -430,7 +439,11 @@ namespace SourceIndexing.Indexer
                     // which is replaced by "root".
                     if (pair.Value["CachePath"].Length == 0)
                     {
-                        Debugger.Break();
+                        // Without a debugger attached, Break would report the process as crashed
+                        if (Debugger.IsAttached)
+                        {
+                            Debugger.Break();
+                        }
                         pair.Value["CachePath"] = "root";
                     }
                 }
@@ -484,6 +497,7 @@ namespace SourceIndexing.Indexer
                         user = frm.Username;
                         pass = frm.Password;
                     }
+                    frm.Dispose();
                 }
                 m_indexer.SetCredentials(user, pass);
                 m_credentialsSet = true;

@@ -53,7 +53,8 @@ namespace SourceIndexing.Indexer
             }
             else if (Globals.DTE.Solution.FullName != m_solution)
             {
-                m_instance.init();
+                // A fresh instance keeps no value from the old solution that the new one lacks
+                m_instance = new Settings();
                 m_solution = Globals.DTE.Solution.FullName;
             }
             return m_instance;
@@ -101,14 +102,15 @@ namespace SourceIndexing.Indexer
 
             sol.Globals["SI_symbolServer"] = SymbolServer;
 
-            //Persist all values
+            //Persist all values but the password, which stays in memory only: the solution file is
+            //shared and readable, and the credentials dialog asks for the password while it is empty
             sol.Globals.set_VariablePersists("SI_workingCopies", true);
             sol.Globals.set_VariablePersists("SI_symbolFiles", true);
             sol.Globals.set_VariablePersists("SI_useLocalBackup", true);
             sol.Globals.set_VariablePersists("SI_localBackupDir", true);
             sol.Globals.set_VariablePersists("SI_vcsAuthRequired", true);
             sol.Globals.set_VariablePersists("SI_vcsUser", true);
-            sol.Globals.set_VariablePersists("SI_vcsPass", true);
+            sol.Globals.set_VariablePersists("SI_vcsPass", false);
             sol.Globals.set_VariablePersists("SI_vcsGuid", true);
             sol.Globals.set_VariablePersists("SI_symbolServer", true);
         }

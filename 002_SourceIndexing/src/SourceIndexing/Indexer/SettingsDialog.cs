@@ -507,8 +507,9 @@ namespace SourceIndexing.Indexer
                 // Fill the bottom bounds
                 p1 = new Point(0, innerRect.Y);
                 p2 = new Point(0, innerRect.Bottom - 1);
-                // The first gradient brush is replaced without being disposed; only the last one
-                // is disposed below.
+                // The first gradient brush is disposed before the second replaces it; the second is
+                // disposed below.
+                backgroundBrush.Dispose();
                 backgroundBrush = new LinearGradientBrush(p1, p2, bottomTopColor, bottomBottomColor);
                 backgroundBrush.WrapMode = System.Drawing.Drawing2D.WrapMode.TileFlipX;
                 e.Graphics.FillRectangle(backgroundBrush, innerRect);

@@ -141,6 +141,7 @@ namespace TalraDex.VSSourceIndexing
                 case 257:
                     SettingsDialog frm = new SettingsDialog();
                     frm.ShowDialog();
+                    frm.Dispose();
                     break;
             }
         }
@@ -245,6 +246,7 @@ namespace TalraDex.VSSourceIndexing
                 {
                     indexer.StorePDBFiles(settings.SymbolFiles, dialog.Product_Name, dialog.Version, dialog.Comment);
                 }
+                dialog.Dispose();
             }
             else
             {
