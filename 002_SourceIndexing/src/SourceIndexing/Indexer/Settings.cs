@@ -46,14 +46,10 @@ namespace SourceIndexing.Indexer
 
         public static Settings GetSettings()
         {
-            if (m_instance == null)
+            // Another solution gets a fresh instance, which keeps no value from the old solution
+            // that the new one lacks
+            if (m_instance == null || Globals.DTE.Solution.FullName != m_solution)
             {
-                m_instance = new Settings();
-                m_solution = Globals.DTE.Solution.FullName;
-            }
-            else if (Globals.DTE.Solution.FullName != m_solution)
-            {
-                // A fresh instance keeps no value from the old solution that the new one lacks
                 m_instance = new Settings();
                 m_solution = Globals.DTE.Solution.FullName;
             }
