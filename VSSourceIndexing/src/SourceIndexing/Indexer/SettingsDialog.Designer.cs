@@ -41,14 +41,14 @@ namespace SourceIndexing.Indexer
             this.lblAuthHelp = new System.Windows.Forms.Label();
             this.ckbAuthRequired = new System.Windows.Forms.CheckBox();
             this.lblVCSPass = new System.Windows.Forms.Label();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblVersionControl = new System.Windows.Forms.Label();
             this.lblVCSUser = new System.Windows.Forms.Label();
             this.txtVCSPass = new System.Windows.Forms.TextBox();
             this.txtVCSUser = new System.Windows.Forms.TextBox();
             this.tabSymbols = new System.Windows.Forms.TabPage();
             this.ckbSrcSrv = new System.Windows.Forms.CheckBox();
             this.lsvSymbolServers = new System.Windows.Forms.ListView();
-            this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
+            this.colSymbolServer = new System.Windows.Forms.ColumnHeader();
             this.lblServerLocs = new System.Windows.Forms.Label();
             this.btnRemoveSymbolLoc = new System.Windows.Forms.Button();
             this.btnAddServerLoc = new System.Windows.Forms.Button();
@@ -174,7 +174,7 @@ namespace SourceIndexing.Indexer
             this.lsbTabPages.Size = new System.Drawing.Size(120, 344);
             this.lsbTabPages.TabIndex = 0;
             this.lsbTabPages.DrawItem += new System.Windows.Forms.DrawItemEventHandler(this.lsbTabPages_DrawItem);
-            this.lsbTabPages.SelectedIndexChanged += new System.EventHandler(this.listBox1_SelectedIndexChanged);
+            this.lsbTabPages.SelectedIndexChanged += new System.EventHandler(this.lsbTabPages_SelectedIndexChanged);
             this.lsbTabPages.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lsbTabPages_MouseMove);
             this.lsbTabPages.MouseLeave += new System.EventHandler(this.lsbTabPages_MouseLeave);
             // 
@@ -299,7 +299,7 @@ namespace SourceIndexing.Indexer
             this.tabVCS.Controls.Add(this.lblAuthHelp);
             this.tabVCS.Controls.Add(this.ckbAuthRequired);
             this.tabVCS.Controls.Add(this.lblVCSPass);
-            this.tabVCS.Controls.Add(this.label1);
+            this.tabVCS.Controls.Add(this.lblVersionControl);
             this.tabVCS.Controls.Add(this.lblVCSUser);
             this.tabVCS.Controls.Add(this.txtVCSPass);
             this.tabVCS.Controls.Add(this.txtVCSUser);
@@ -339,14 +339,14 @@ namespace SourceIndexing.Indexer
             this.lblVCSPass.TabIndex = 105;
             this.lblVCSPass.Text = "Password: ";
             // 
-            // label1
+            // lblVersionControl
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(8, 18);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(84, 13);
-            this.label1.TabIndex = 103;
-            this.label1.Text = "Version Control: ";
+            this.lblVersionControl.AutoSize = true;
+            this.lblVersionControl.Location = new System.Drawing.Point(8, 18);
+            this.lblVersionControl.Name = "lblVersionControl";
+            this.lblVersionControl.Size = new System.Drawing.Size(84, 13);
+            this.lblVersionControl.TabIndex = 103;
+            this.lblVersionControl.Text = "Version Control: ";
             // 
             // lblVCSUser
             // 
@@ -403,7 +403,7 @@ namespace SourceIndexing.Indexer
             this.lsvSymbolServers.AutoArrange = false;
             this.lsvSymbolServers.CheckBoxes = true;
             this.lsvSymbolServers.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
-            this.columnHeader1});
+            this.colSymbolServer});
             this.lsvSymbolServers.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
             this.lsvSymbolServers.HideSelection = false;
             this.lsvSymbolServers.LabelEdit = true;
@@ -420,9 +420,9 @@ namespace SourceIndexing.Indexer
             this.lsvSymbolServers.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.lsvSymbolServers_ItemCheck);
             this.lsvSymbolServers.KeyDown += new System.Windows.Forms.KeyEventHandler(this.lsvSymbolServers_KeyDown);
             // 
-            // columnHeader1
+            // colSymbolServer
             // 
-            this.columnHeader1.Width = 305;
+            this.colSymbolServer.Width = 305;
             // 
             // lblServerLocs
             // 
@@ -535,7 +535,7 @@ namespace SourceIndexing.Indexer
         private System.Windows.Forms.TabPage tabVCS;
         private System.Windows.Forms.CheckBox ckbAuthRequired;
         private System.Windows.Forms.Label lblVCSPass;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblVersionControl;
         private System.Windows.Forms.Label lblVCSUser;
         private System.Windows.Forms.TextBox txtVCSPass;
         private System.Windows.Forms.TextBox txtVCSUser;
@@ -551,7 +551,7 @@ namespace SourceIndexing.Indexer
         private System.Windows.Forms.Button btnRemoveSymbolLoc;
         private System.Windows.Forms.Button btnAddServerLoc;
         private System.Windows.Forms.ListView lsvSymbolServers;
-        private System.Windows.Forms.ColumnHeader columnHeader1;
+        private System.Windows.Forms.ColumnHeader colSymbolServer;
         private System.Windows.Forms.CheckBox ckbSrcSrv;
     }
 }

@@ -416,7 +416,7 @@ namespace SourceIndexing.Indexer
             }
         }
 
-        private void listBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void lsbTabPages_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The selected entry drives both the visible page and the group box caption, which is
             // why the caption is the page's own text.
@@ -540,17 +540,17 @@ namespace SourceIndexing.Indexer
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;	// Anti-alias
             int left = rect.X;
             int top = rect.Y;
-            int right = rect.Bottom - 1;
-            int bottom = rect.Right - 1;
+            int bottom = rect.Bottom - 1;
+            int right = rect.Right - 1;
 
             //Draw the rounded rect
-            path.AddLine(left + radius, top, (bottom - (radius * 2)), top);
-            path.AddArc(bottom - (radius * 2), top, radius * 2, radius * 2, 270, 90);
-            path.AddLine(bottom, top + radius, bottom, right - (radius * 2));
-            path.AddArc(bottom - (radius * 2), right - (radius * 2), radius * 2, radius * 2, 0F, 90);
-            path.AddLine(bottom - (radius * 2), right, left + radius, right);
-            path.AddArc(left, right - (radius * 2), radius * 2, radius * 2, 90, 90);
-            path.AddLine(left, right - (radius * 2), left, top + radius);
+            path.AddLine(left + radius, top, (right - (radius * 2)), top);
+            path.AddArc(right - (radius * 2), top, radius * 2, radius * 2, 270, 90);
+            path.AddLine(right, top + radius, right, bottom - (radius * 2));
+            path.AddArc(right - (radius * 2), bottom - (radius * 2), radius * 2, radius * 2, 0F, 90);
+            path.AddLine(right - (radius * 2), bottom, left + radius, bottom);
+            path.AddArc(left, bottom - (radius * 2), radius * 2, radius * 2, 90, 90);
+            path.AddLine(left, bottom - (radius * 2), left, top + radius);
             path.AddArc(left, top, radius * 2, radius * 2, 180, 90);
             path.CloseFigure();
 

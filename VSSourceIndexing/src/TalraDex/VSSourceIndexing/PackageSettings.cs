@@ -28,10 +28,10 @@ namespace TalraDex.VSSourceIndexing
         public PackageSettings(string packageGuid, string catGuid)
         {
             m_catGuid = catGuid;
-            IVsShell test = Package.GetGlobalService(typeof(IVsShell)) as IVsShell;
+            IVsShell shell = Package.GetGlobalService(typeof(IVsShell)) as IVsShell;
             Guid packageId = new Guid(packageGuid);
             IVsPackage package = null;
-            if (test.LoadPackage(ref packageId, out package) == VSConstants.S_OK)
+            if (shell.LoadPackage(ref packageId, out package) == VSConstants.S_OK)
             {
                 m_packageSettings = package as IVsUserSettings;
             }
