@@ -165,8 +165,7 @@ namespace SourceIndexing.Indexer
                 string extractCommand = m_indexer.GetExtractCommand();
                 // Backed-up files are copied from BackupLocation\CachePath\Revision, the same
                 // layout localBackup writes; "ECHO F" answers xcopy's file-or-directory question.
-                string SRCSRVCMD = string.Format(@"SRCSRVCMD=cmd /c ""IF %CopyLocal%==TRUE (ECHO F|xcopy ""{0}\%CachePath%\%Revision%\%fnfile%(%FilePath%)"" %SRCSRVTRG% /Q /Y /Z) ELSE ({1})""", settings.BackupLocation, extractCommand);
-                writer.WriteLine(SRCSRVCMD);
+                writer.WriteLine(string.Format(@"SRCSRVCMD=cmd /c ""IF %CopyLocal%==TRUE (ECHO F|xcopy ""{0}\%CachePath%\%Revision%\%fnfile%(%FilePath%)"" %SRCSRVTRG% /Q /Y /Z) ELSE ({1})""", settings.BackupLocation, extractCommand));
                
                 
                 writer.WriteLine("SRCSRV: source files ---------------------------------------");
@@ -222,8 +221,7 @@ namespace SourceIndexing.Indexer
             }
             catch (IOException ex)
             {
-                string error = string.Format("Error: {0}\r\n", ex.Message);
-                Globals.WriteString(error);
+                Globals.WriteString(string.Format("Error: {0}\r\n", ex.Message));
                 success = false;
             }
             finally
@@ -291,7 +289,6 @@ namespace SourceIndexing.Indexer
 
             // Get symbol server location
             Settings settings = Settings.GetSettings();
-            string symbol_server = settings.SymbolServer;
 
 
             // Run symstore to store the PDB in the symbol server
@@ -303,7 +300,7 @@ namespace SourceIndexing.Indexer
             symstore.StartInfo.FileName = Globals.ModulesFolder + @"\symstore.exe";
 
             symstore.StartInfo.Arguments = string.Format("add /f \"{0}\\*.*\" /s \"{1}\" /t \"{2}\" /v \"{3}\" /c \"{4}\"", 
-                new_folder, escapeArg(symbol_server), escapeArg(ProductName), escapeArg(Version), escapeArg(Comment));
+                new_folder, escapeArg(settings.SymbolServer), escapeArg(ProductName), escapeArg(Version), escapeArg(Comment));
 
             symstore.Start();
             // Standard output is drained as it comes and standard error read to its end before the
@@ -405,15 +402,13 @@ namespace SourceIndexing.Indexer
 
         public void OutputInfo(string text)
         {
-            string output = string.Format("[{0}] {1}\r\n", m_indexer.Name, text);
-            Globals.WriteString(output);
+            Globals.WriteString(string.Format("[{0}] {1}\r\n", m_indexer.Name, text));
         }
 
 
         private void setCachePath()
         {
-            var fileCommands = m_fileCommands.GetFileCommands();
-            foreach (KeyValuePair<string, ICommandArgs> pair in fileCommands)
+            foreach (KeyValuePair<string, ICommandArgs> pair in m_fileCommands.GetFileCommands())
             {
                 // "_" marks an entry whose CachePath is still unresolved.
                 if (pair.Value["CachePath"].Equals("_"))
@@ -456,7 +451,7 @@ namespace SourceIndexing.Indexer
             if (item.Kind == EnvDTE.Constants.vsProjectItemKindPhysicalFile)
             {
                 // Index 0 is the first file name of the item; items not on disk are skipped.
-                string path = (string)item.get_FileNames(0);
+                string path = item.get_FileNames(0);
                 
                 if (File.Exists(path) && !m_fileCommands.ContainsFile(path))
                 {

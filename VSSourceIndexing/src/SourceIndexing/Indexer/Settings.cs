@@ -120,8 +120,6 @@ namespace SourceIndexing.Indexer
             Solution sol = Globals.DTE.Solution;
             string val;
 
-            string[] tmp;
-
             // Working copies
             if (sol.Globals.get_VariableExists("SI_workingCopies"))
             {
@@ -130,8 +128,7 @@ namespace SourceIndexing.Indexer
 
                 if (val.IndexOf(';') != -1)
                 {
-                    tmp = val.Split(';');
-                    WorkingCopies.AddRange(tmp);
+                    WorkingCopies.AddRange(val.Split(';'));
                 }
                 else if (val.Length > 0)
                 {
@@ -145,8 +142,7 @@ namespace SourceIndexing.Indexer
                 val = sol.Globals["SI_symbolFiles"].ToString();
                 SymbolFiles.Clear();
                 if (val.IndexOf(';') != -1){
-                    tmp = val.Split(';');
-                    SymbolFiles.AddRange(tmp);
+                    SymbolFiles.AddRange(val.Split(';'));
                 }
                 else if (val.Length > 0)
                 {

@@ -81,9 +81,8 @@ namespace SourceIndexing.Indexer
 
             if (m_debuggerSettings.Longs.ContainsKey("UseSourceServer"))
             {
-                int check = m_debuggerSettings.Longs["UseSourceServer"];
                 // Any nonzero stored value counts as enabled.
-                ckbSrcSrv.Checked = check == 0 ? false : true;
+                ckbSrcSrv.Checked = m_debuggerSettings.Longs["UseSourceServer"] != 0;
             }
 
             if (m_debuggerSettings.Strings.ContainsKey("SymbolPath") &&
@@ -100,8 +99,7 @@ namespace SourceIndexing.Indexer
                 }
                 else if(sympath.Length > 0)
                 {
-                    String[] arr = sympath.Split(';');
-                    paths.AddRange(arr);
+                    paths.AddRange(sympath.Split(';'));
                 }
 
                 int count = 0;
@@ -200,8 +198,7 @@ namespace SourceIndexing.Indexer
             // UseSourceServer is written only if it existed at load.
             if (m_debuggerSettings.Longs.ContainsKey("UseSourceServer"))
             {
-                int server_check = ckbSrcSrv.Checked ? 1 : 0;
-                m_debuggerSettings.Longs["UseSourceServer"] = server_check;
+                m_debuggerSettings.Longs["UseSourceServer"] = ckbSrcSrv.Checked ? 1 : 0;
             }
             // SaveSettings runs even when neither debugger key was present.
             m_debuggerSettings.SaveSettings();
@@ -571,8 +568,7 @@ namespace SourceIndexing.Indexer
             int hotlightItem = -1;
             for (int i = 0; i < lsbTabPages.Items.Count; i++)
             {
-                bool isInside = lsbTabPages.GetItemRectangle(i).Contains(e.Location);
-                if (isInside) { hotlightItem = i; break; }
+                if (lsbTabPages.GetItemRectangle(i).Contains(e.Location)) { hotlightItem = i; break; }
             }
             if (hotlightItem != this.hotlightItem)
             {

@@ -240,7 +240,7 @@ namespace TalraDex.VSSourceIndexing
                 SymstoreDetailsDialog dialog = new SymstoreDetailsDialog();
                 // The product name defaults to the solution file name, e.g. "C:\src\App.sln" gives
                 // "App"; the user may change it in the dialog.
-                dialog.Product_Name = System.IO.Path.GetFileNameWithoutExtension((string)Globals.DTE.Solution.FullName);
+                dialog.Product_Name = System.IO.Path.GetFileNameWithoutExtension(Globals.DTE.Solution.FullName);
                 // The files are stored only when the user confirms the details.
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
