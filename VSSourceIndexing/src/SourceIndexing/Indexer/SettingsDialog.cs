@@ -36,14 +36,14 @@ namespace SourceIndexing.Indexer
             //Hide the tab page headers (we will be using that listbox instead)
             Rectangle r = new Rectangle();
             r.X = 0;
-            // The 19 pixels match the tab strip's item height in the designer. The region clips
-            // that strip off, and moving the control up by the same amount puts the page body
-            // where the strip was. The list box on the left is the only page selector.
-            r.Y = 19;
+            // The region clips the tab strip off, one item height as the designer sets it, and
+            // moving the control up by the same amount puts the page body where the strip was.
+            // The list box on the left is the only page selector.
+            r.Y = tabctrlMainContainer.ItemSize.Height;
             r.Width = this.tabctrlMainContainer.Width;
-            r.Height = this.tabctrlMainContainer.Height-19;
+            r.Height = this.tabctrlMainContainer.Height - tabctrlMainContainer.ItemSize.Height;
             tabctrlMainContainer.Region = new Region(r);
-            tabctrlMainContainer.Top -= 19;
+            tabctrlMainContainer.Top -= tabctrlMainContainer.ItemSize.Height;
 
             //Populate the dialog with the settings
             Settings settings = Settings.GetSettings();

@@ -28,7 +28,7 @@ namespace TalraDex.VSSourceIndexing
     [ProvideMenuResource(1000, 1)]
     [ProvideAutoLoad("{F1536EF8-92EC-443C-9ED7-FDADF150DA82}")]
     [InstalledProductRegistration(false, "#110", "#112", "1.0", IconResourceID = 400)]
-    [Guid("2e6e44ee-8651-4646-b1a7-3acb5242e071")]
+    [Guid(GuidList.guidVSSourceIndexingPkgString)]
     [PackageRegistration(UseManagedResourcesOnly = true)]
     public sealed class VSSourceIndexingPackage : Microsoft.VisualStudio.Shell.Package
     {
