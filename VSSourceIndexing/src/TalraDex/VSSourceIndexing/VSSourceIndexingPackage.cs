@@ -64,15 +64,15 @@ namespace TalraDex.VSSourceIndexing
             {
                 // Command IDs 256 and 257 must match the command table in the menu resource and
                 // the cases in QueryStatus and MenuItemCallback.
-                CommandID menuCommandIDIndex = new CommandID(GuidList.guidVSSourceIndexingCmdSet, 256);
-                OleMenuCommand menuItemIndex = new OleMenuCommand(new EventHandler(MenuItemCallback), menuCommandIDIndex);
-                menuItemIndex.BeforeQueryStatus += new EventHandler(QueryStatus);
-                mcs.AddCommand(menuItemIndex);
+                CommandID menuCommandID = new CommandID(GuidList.guidVSSourceIndexingCmdSet, 256);
+                OleMenuCommand menuItem = new OleMenuCommand(new EventHandler(MenuItemCallback), menuCommandID);
+                menuItem.BeforeQueryStatus += new EventHandler(QueryStatus);
+                mcs.AddCommand(menuItem);
 
-                menuCommandIDIndex = new CommandID(GuidList.guidVSSourceIndexingCmdSet, 257);
-                menuItemIndex = new OleMenuCommand(new EventHandler(MenuItemCallback), menuCommandIDIndex);
-                menuItemIndex.BeforeQueryStatus += new EventHandler(QueryStatus);
-                mcs.AddCommand(menuItemIndex);
+                menuCommandID = new CommandID(GuidList.guidVSSourceIndexingCmdSet, 257);
+                menuItem = new OleMenuCommand(new EventHandler(MenuItemCallback), menuCommandID);
+                menuItem.BeforeQueryStatus += new EventHandler(QueryStatus);
+                mcs.AddCommand(menuItem);
             }
 
             // Every indexing step reads the solution through Globals.DTE, so it must be set before
