@@ -262,10 +262,9 @@ namespace SourceIndexing.Indexer
         public void StorePDBFiles(List<string> files, string ProductName, string Version, string Comment)
         {
             // Create temp folder
-            string temp_folder = System.IO.Path.GetTempPath();
             // A GUID-named folder keeps concurrent runs apart; symstore then adds every file in
             // it.
-            string new_folder = System.IO.Path.Combine(temp_folder, Guid.NewGuid().ToString("B"));
+            string new_folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("B"));
             System.IO.Directory.CreateDirectory(new_folder);
 
             // Copy PDB and DLLs to temp folder
